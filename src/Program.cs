@@ -13,8 +13,8 @@ namespace CreateShortcutFile
             String sourceDir = @".\startdazn";
             String destDir = @"C:\clich\conpass\startdazn";
 
-            // 移動先が存在していれば削除する.
-            if( Directory.Exists( destDir ))
+            // 移動元と移動先が存在していれば削除する.
+            if( Directory.Exists( sourceDir ) && Directory.Exists( destDir ))
             {
                 System.Console.WriteLine( "ファイルとフォルダを削除します." );
                 DirectoryInfo di = new DirectoryInfo( destDir );

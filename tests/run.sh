@@ -23,6 +23,9 @@ begin missing-source
 start
 ended_with 'ファイルのコピーに失敗しました.'
 expect "destination" "$(destination)" folder
+echo old > "$dst/stale.txt"
+start
+expect "kept destination" "$(destination)" "$(printf 'folder\n./stale.txt\nold')"
 end
 
 echo "$passed passed, $failed failed"
